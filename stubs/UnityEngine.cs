@@ -59,7 +59,7 @@ namespace UnityEngine
         /// </summary>
         public void SendMessage(string methodName, object value = null)
         {
-            foreach (var component in Components.ToArray())
+            foreach (var component in Components)
             {
                 var method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
                 var args = method?.GetParameters().Length == 0 ? null : new[] { value };
