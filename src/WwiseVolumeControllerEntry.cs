@@ -14,10 +14,7 @@ using WwiseVolumeController.Utils;
 
 namespace WwiseVolumeController
 {
-    /// <summary>
-    /// Plugin GUID, name and version must stay equal to the GUID, Name and Version constants below.
-    /// </summary>
-    [BepInPlugin("WIS", "east.wwise.com", "0.0.1")]
+    [BepInPlugin(GUID, Name, Version)]
     [BepInDependency("dev.gtfomodding.gtfo-api", BepInDependency.DependencyFlags.HardDependency)]
     public class WwiseVolumeControllerEntry : BasePlugin
     {
